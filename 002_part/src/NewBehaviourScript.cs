@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so attaching this changes nothing.
+/// </summary>
+[System.Serializable]
+public class NewBehaviourScript : MonoBehaviour {
+	// Use this for initialization
+	public virtual void  Start (){
+	}
+	
+    // Update is called once per frame
+    public virtual void Update ()
+    {
+    }
+
+    public virtual void Main ()
+    {
+    }
+}
