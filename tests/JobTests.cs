@@ -31,6 +31,17 @@ public class JobTests : HostTest
 	}
 
 	[Fact]
+	public void ChosenModeIsStoredAndTheLoadingScreenOpensItsLevelSelection()
+	{
+		Do("load MainMenu", "click ModeSelection OnModeSelect 2");
+		Assert.Equal(2, PlayerPrefs.GetInt("Mode"));
+		Assert.Equal("Loading", Engine.loadedLevelName);
+		Do("run 0.2");
+		Assert.Equal("Level Selection", Engine.loadedLevelName);
+		Assert.True(Active("SurvivalPanel"));
+	}
+
+	[Fact]
 	public void LevelSelectionUnlocksUpToTheCompletedCountAndNextOpensTheStoryLevel()
 	{
 		PlayerPrefs.SetInt("Mode", 1);
@@ -188,6 +199,14 @@ public class JobTests : HostTest
 		Assert.False(Active("RateDialog"));
 		Assert.Equal(stored, PlayerPrefs.GetString("RateUs"));
 		Assert.Equal(opensStorePage, Printed.Contains("Open URL: " + Constant.GalvodexURLRate));
+	}
+
+	[Fact]
+	public void MoreGamesClicksAndOpensThePublishersPage()
+	{
+		Do("load MainMenu", "click MoreGames RateButtonClick");
+		Assert.Contains("Sound: ButtonClick", Printed);
+		Assert.Contains("Open URL: " + Constant.GalvodexURLMoreApp, Printed);
 	}
 
 	[Fact]

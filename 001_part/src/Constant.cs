@@ -22,7 +22,7 @@ public class Constant : MonoBehaviour {
     public static string _Weapon6 = "UnLockW6";
     public static string _CurrentLevel = "currentLevel";
     public static string _Weapon = "Weapon";
-    public static string _dName = string.Empty;
+    public static string _dName = "Galvodex";
     public static int RateUsCount = 0;
     public static bool IsExitShow = false;
     public static int AdShown = 0;

@@ -46,7 +46,7 @@ public class Loading : MonoBehaviour
 
 		Debug.Log ("chummi...");
 		// async is null until the coroutine starts the load.
-		if (async.isDone) {
+		if (async.progress >= 0.9f) {
 			Debug.Log ("done loading");
 			// fading makes the switch happen only once.
 			if (!fading) {
