@@ -51,7 +51,7 @@ namespace UnityEngine
 		static int frameCount, pending = -1;
 		static bool laying;
 
-		public static int loadedLevel { get; private set; } = -1;
+		internal static int loadedLevel = -1;
 		public static string loadedLevelName { get { return scenes[loadedLevel].name; } }
 		public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
@@ -174,7 +174,7 @@ namespace UnityEngine
 		internal void Advance()
 		{
 			if (progress < 0.9f) progress = Math.Min(0.9f, progress + 0.3f);
-			else if (allowSceneActivation) { progress = 1; isDone = true; Engine.loads.Remove(this); Engine.Request(scene); }
+			else if (allowSceneActivation) { progress = 1; isDone = true; Engine.Request(scene); }
 		}
 	}
 
