@@ -61,9 +61,9 @@ public static class Host
 	{
 		var o = GameObject.Find(name) ?? throw new ArgumentException("No active object named " + name);
 		object value = null;
-		var m = o.GetComponents<MonoBehaviour>().Select(s => s.GetType().GetMethod(method, Members | BindingFlags.NonPublic)).FirstOrDefault(x => x != null);
-		if (arg != null && m != null && m.GetParameters().Length == 1)
-			value = Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture);
+		var parameters = o.GetComponents<MonoBehaviour>().Select(s => Engine.Method(s.GetType(), method)).FirstOrDefault(x => x != null)?.GetParameters();
+		if (arg != null && parameters?.Length == 1)
+			value = Convert.ChangeType(arg, parameters[0].ParameterType, CultureInfo.InvariantCulture);
 		o.SendMessage(method, value);
 		Engine.LoadPending();
 	}

@@ -131,7 +131,8 @@ namespace UnityEngine
 			if (!active) s.StopAllCoroutines();
 		}
 
-		internal static MethodInfo Method(Type type, string name)
+		/// <summary>A script's method by name, whatever its access, as the engine finds messages.</summary>
+		public static MethodInfo Method(Type type, string name)
 		{
 			if (!methods.TryGetValue((type, name), out var m))
 				methods[(type, name)] = m = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
