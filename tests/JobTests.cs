@@ -251,6 +251,7 @@ public class JobTests : HostTest
 	public void MobileButtonsSetTheirInputAndTheCameraButtonSwitchesThirdPerson()
 	{
 		Do("load Level1");
+		Assert.Same(Get<InputMobile>("Mobile Controls"), InputMobile._Instance);
 		var input = Get<InputControl>("FPS Player");
 		foreach (var (button, field) in new[] { ("_MoveLeft", "leftHold"), ("_MoveRight", "rightHold"), ("_MoveForward", "forwardHold"),
 			("_MoveBackward", "backHold"), ("_Run", "sprintHold"), ("_ReloadWeapon", "reloadPress"), ("_Shoot", "fireHold"), ("_Jump", "jumpPress"),

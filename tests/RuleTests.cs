@@ -21,6 +21,18 @@ public class RuleTests : HostTest
 	}
 
 	[Fact]
+	public void WithNoStoryProgressStoredLevel1IsPreselectedAndItsWinUnlocksLevel2()
+	{
+		Do("load \"Level Selection\"");
+		Assert.True(Active("Selected1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("currentLevel"));
+		StartLevel();
+		KillAll();
+		Do("run 2.1");
+		Assert.Equal(2, PlayerPrefs.GetInt("completed"));
+	}
+
+	[Fact]
 	public void SurvivalSelectionOpensLevel2AndBackOpensWeaponSelection()
 	{
 		PlayerPrefs.SetInt("Mode", 2);

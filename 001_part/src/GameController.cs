@@ -252,7 +252,7 @@ public class GameController : MonoBehaviour
 		gCompletePanel.SetActive (true);
 
 		if (PlayerPrefs.GetInt ("Mode", 1) == 1) {
-			Clevel = PlayerPrefs.GetInt (Constant._LevelCompleted);
+			Clevel = PlayerPrefs.GetInt (Constant._LevelCompleted, 1);
 			Slevel = PlayerPrefs.GetInt (Constant._CurrentLevel);
 		} else if (PlayerPrefs.GetInt ("Mode", 1) == 2) {
 			Clevel = PlayerPrefs.GetInt (Constant._LevelCompleted1, 1);

@@ -7,7 +7,7 @@ public class InputMobile : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_Instance = null;
-		if (_Instance) {
+		if (!_Instance) {
 			_Instance = this;
 		}
 		// Requires a scene object named "FPS Player" with an InputControl; every handler below

@@ -20,8 +20,8 @@ public class LevelManager : MonoBehaviour {
 
 		Time.timeScale = 1;
 
-		// Mode 1 progress; a missing key gives 0, which leaves every level locked.
-		unLockCount = PlayerPrefs.GetInt(Constant._LevelCompleted);
+		// Mode 1 progress; a missing key gives 1, as the first-run defaults store.
+		unLockCount = PlayerPrefs.GetInt(Constant._LevelCompleted, 1);
 		loading.SetActive (false);
 
 		// unLockCount must not exceed the length of lockImg and replaceImage.

@@ -45,8 +45,8 @@ public class Loading : MonoBehaviour
 	{
 
 		Debug.Log ("chummi...");
-		// async is null until the coroutine starts the load.
-		if (async.progress >= 0.9f) {
+		// async is null until the coroutine starts the load, and stays null with no level name.
+		if (async != null && async.progress >= 0.9f) {
 			Debug.Log ("done loading");
 			// fading makes the switch happen only once.
 			if (!fading) {

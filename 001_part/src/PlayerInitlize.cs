@@ -121,15 +121,14 @@ public class PlayerInitlize : MonoBehaviour {
 			break;
 		case 9:
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 220;
-			// Here hitPoints (220) starts above maximumHitPoints (200), unlike the other cases.
-			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 200;
+			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 220;
 			
 			fpsCompanion.GetComponent<CharacterDamage>().hitPoints = 130;
 			fpsCompanion.GetComponent<NPCAttack>().damage = 4;
 			break;
 		case 10:
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 220;
-			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 200;
+			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 220;
 			
 			fpsCompanion.GetComponent<CharacterDamage>().hitPoints = 130;
 			fpsCompanion.GetComponent<NPCAttack>().damage = 4;

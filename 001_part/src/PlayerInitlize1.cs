@@ -108,16 +108,15 @@ public class PlayerInitlize1 : MonoBehaviour {
 			fpsCompanion.GetComponent<NPCAttack>().damage = 4;
 			break;
 		case 9:
-			// hitPoints (220) is set above maximumHitPoints (200) in this case.
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 220;
-			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 200;
+			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 220;
 			
 			fpsCompanion.GetComponent<CharacterDamage>().hitPoints = 130;
 			fpsCompanion.GetComponent<NPCAttack>().damage = 4;
 			break;
 		case 10:
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 220;
-			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 200;
+			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints= 220;
 			
 			fpsCompanion.GetComponent<CharacterDamage>().hitPoints = 130;
 			fpsCompanion.GetComponent<NPCAttack>().damage = 4;
