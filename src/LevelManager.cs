@@ -68,8 +68,6 @@ public class LevelManager : MonoBehaviour {
 		SceneManager.LoadScene("Weapon Selection");
 	}
 	void loadScene(){
-		int tempLevelNo;
-		tempLevelNo=PlayerPrefs.GetInt(Constant._CurrentLevel);
 		SceneManager.LoadScene ("Level1");
 	}
 }

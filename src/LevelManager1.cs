@@ -65,8 +65,6 @@ public class LevelManager1 : MonoBehaviour {
 		SceneManager.LoadScene("Weapon Selection");
 	}
 	void loadScene(){
-		int tempLevelNo;
-		tempLevelNo=PlayerPrefs.GetInt(Constant._CurrentLevel);
 		// Every mode 2 level loads the same scene; GameController reads the current level to
 		// choose its settings.
 		SceneManager.LoadScene ("Level2");
