@@ -16,7 +16,7 @@ public class PlayerInitlize : MonoBehaviour {
 	public GameObject[] playerPos;
 	public GameObject[] companionPos;
 
-	int lCoun;
+	int currentLevel;
 	public static PlayerInitlize Instance;
 
 	void Awake(){
@@ -25,7 +25,7 @@ public class PlayerInitlize : MonoBehaviour {
 		Constant.isGameLevelStart = false;
 		// Defaults to level 1 when no level is stored; a stored 0 skips placement, and a 0
 		// reaching Update would index -1.
-		lCoun = PlayerPrefs.GetInt(Constant._CurrentLevel, 1);
+		currentLevel = PlayerPrefs.GetInt(Constant._CurrentLevel, 1);
 
 		// Only the first instance is kept; a later one never replaces it.
 		if (Instance == null) {
@@ -43,25 +43,25 @@ public class PlayerInitlize : MonoBehaviour {
 
 		// Spawn and facing come from the same index as the level, e.g. level 3 uses element 2 of
 		// each array.
-		if (lCoun != 0) {
-			Debug.Log("Object ----"+level[lCoun - 1].name);
+		if (currentLevel != 0) {
+			Debug.Log("Object ----"+level[currentLevel - 1].name);
 
-			fpsPlayer.transform.position = playerPos[lCoun-1].transform.position;
+			fpsPlayer.transform.position = playerPos[currentLevel-1].transform.position;
 			
 			// Only the yaw of the spawn point is copied, so the camera starts level whatever the
 			// spawn point's pitch or roll.
-			Vector3 _playerPos = new Vector3(0,playerPos[lCoun-1].transform.eulerAngles.y,0);
-			Debug.Log("Y Axis Value ==="+_playerPos.y);
-			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = _playerPos;
+			Vector3 spawnRotation = new Vector3(0,playerPos[currentLevel-1].transform.eulerAngles.y,0);
+			Debug.Log("Y Axis Value ==="+spawnRotation.y);
+			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = spawnRotation;
 			
 			
-			fpsCompanion.transform.position = companionPos[lCoun-1].transform.position;
-			fpsCompanion.transform.rotation = companionPos[lCoun-1].transform.rotation;
+			fpsCompanion.transform.position = companionPos[currentLevel-1].transform.position;
+			fpsCompanion.transform.rotation = companionPos[currentLevel-1].transform.rotation;
 			fpsCompanion.SetActive(true);
 		}
 
 		// Levels outside 1 to 12 keep whatever health and damage the prefabs already have.
-		switch(lCoun){
+		switch(currentLevel){
 
 		case 1:
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 80;
@@ -167,7 +167,7 @@ public class PlayerInitlize : MonoBehaviour {
 		if (Constant.isGameLevelStart) 
 		{
 			Constant.isGameLevelStart = false;
-			level[lCoun-1].SetActive(true);
+			level[currentLevel-1].SetActive(true);
 		}
 	}
 }

@@ -15,12 +15,12 @@ public class PlayerInitlize1 : MonoBehaviour {
 	public GameObject[] playerPos;
 	public GameObject[] companionPos;
 	
-	int lCoun;
+	int currentLevel;
 	public static PlayerInitlize1 Instance;
 	
 	void Awake(){
 		// Defaults to level 1 when no level is stored.
-		lCoun = PlayerPrefs.GetInt(Constant._CurrentLevel, 1);
+		currentLevel = PlayerPrefs.GetInt(Constant._CurrentLevel, 1);
 
 		// Only the first instance is kept.
 		if (Instance == null) {
@@ -37,19 +37,19 @@ public class PlayerInitlize1 : MonoBehaviour {
 		
 		// A stored 0 skips level activation and placement here but still reaches _companionPos,
 		// which would then index -1.
-		if (lCoun != 0) {
-			level[lCoun-1].SetActive(true);
+		if (currentLevel != 0) {
+			level[currentLevel-1].SetActive(true);
 
-			Debug.Log("Object ----"+level[lCoun - 1].name);
-			fpsPlayer.transform.position = playerPos[lCoun-1].transform.position;
+			Debug.Log("Object ----"+level[currentLevel - 1].name);
+			fpsPlayer.transform.position = playerPos[currentLevel-1].transform.position;
 			
 			// Only the yaw of the spawn point is copied to the camera.
-			Vector3 _playerPos = new Vector3(0,playerPos[lCoun-1].transform.eulerAngles.y,0);
-			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = _playerPos;
+			Vector3 spawnRotation = new Vector3(0,playerPos[currentLevel-1].transform.eulerAngles.y,0);
+			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = spawnRotation;
 		}
 		
 		// Levels outside 1 to 12 keep the prefab values.
-		switch(lCoun){
+		switch(currentLevel){
 			
 		case 1:
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints = 80;
@@ -146,9 +146,9 @@ public class PlayerInitlize1 : MonoBehaviour {
 	/// </summary>
 	void _companionPos()
 	{
-		Debug.Log ("Counter ==="+lCoun);
-		fpsCompanion.transform.position = companionPos [lCoun - 1].transform.position;
-				fpsCompanion.transform.rotation = companionPos [lCoun - 1].transform.rotation;
+		Debug.Log ("Counter ==="+currentLevel);
+		fpsCompanion.transform.position = companionPos [currentLevel - 1].transform.position;
+				fpsCompanion.transform.rotation = companionPos [currentLevel - 1].transform.rotation;
 				fpsCompanion.SetActive (true);
 	}
 	// Update is called once per frame
