@@ -32,11 +32,11 @@ public class DifuseBombScript : MonoBehaviour
 		{
 			if(GameController.Instance.bombBar.fillAmount < 1)
 			{
-				BBCalculte();
+				FillBombBar();
 			}
 			else if(GameController.Instance.bombBar.fillAmount == 1)
 			{
-				BBReset();
+				ResetBombBar();
 				gameObject.GetComponent<CapsuleCollider>().enabled = false;
                 if (gameObject.GetComponent<MapMarker>()) 
 				{
@@ -60,12 +60,12 @@ public class DifuseBombScript : MonoBehaviour
 	{
 		if(col.gameObject.tag.Equals("Player"))
 		{
-			BBReset();
+			ResetBombBar();
 		}
 	}
 
 
-	void BBCalculte()
+	void FillBombBar()
 	{
 		GameController.Instance.bombBar.gameObject.SetActive(true);
 		// Grows once per physics step while the player stays; 200 steps fill it, about 4 s at a
@@ -73,7 +73,7 @@ public class DifuseBombScript : MonoBehaviour
 		GameController.Instance.bombBar.fillAmount = GameController.Instance.bombBar.fillAmount + 0.005f;
 	}
 
-	void BBReset()
+	void ResetBombBar()
 	{
 		GameController.Instance.bombBar.gameObject.SetActive(false);
 		GameController.Instance.bombBar.fillAmount = 0;
