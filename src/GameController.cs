@@ -21,7 +21,7 @@ public class GameController : MonoBehaviour
 	public Text lblEnemy, lblTime;
 	public Text[] infoLbl;
 
-    string st = string.Empty;
+    string timeText = string.Empty;
 	public string levelName;
 	float Minuts, Hours, Secont;
 	bool  isGameOver, isGameFail, isAdDisplay;
@@ -110,21 +110,21 @@ public class GameController : MonoBehaviour
 		} 
 		// The countdown runs on scaled time, so it stops while Time.timeScale is 0.
 		totalTime = totalTime - Time.deltaTime;
-		int i = (int)totalTime;
+		int secondsLeft = (int)totalTime;
 			CalculateTime ();
 
-		st = string.Empty;
-		st += ((int)Minuts);
-		st += ':';
-		st += ((int)Secont);
+		timeText = string.Empty;
+		timeText += ((int)Minuts);
+		timeText += ':';
+		timeText += ((int)Secont);
 
 		if (lblTime) {
-			lblTime.text = st;
+			lblTime.text = timeText;
 		}
 
 		// The cast truncates, so this fires once the remaining time drops below one second;
 		// isTimeUp stops it repeating each frame.
-		if (i == 0 && !Constant.isTimeUp) {
+		if (secondsLeft == 0 && !Constant.isTimeUp) {
 			Constant.isTimeUp = true;
 			OnFail ();
 		}
@@ -353,7 +353,7 @@ public class GameController : MonoBehaviour
 			infoLbl [0].text = Constant.killEnemy.ToString();
 		}
 		if (infoLbl [1]) {
-			infoLbl [1].text = st.ToString();
+			infoLbl [1].text = timeText;
 		}
 		if (infoLbl [2]) {
 			infoLbl [2].text = "$ " + cal.ToString ();

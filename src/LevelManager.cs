@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class LevelManager : MonoBehaviour {
 
-	int temVal;
+	int selectedLevel;
 	int unLockCount;
 	public GameObject loading;
 	public GameObject[]  level,lockImg,replaceImage;
@@ -44,10 +44,10 @@ public class LevelManager : MonoBehaviour {
 		// Only unlocked levels are selected and stored as current; val must be at least 1 to index
 		// replaceImage.
 		if (val <= unLockCount) {
-			temVal = val;
+			selectedLevel = val;
 
 			PlayerPrefs.SetInt(Constant._CurrentLevel, val);
-			replaceImage [temVal - 1].SetActive (true);
+			replaceImage [selectedLevel - 1].SetActive (true);
 			_next.GetComponent <Button> ().interactable = true;
 			AudioManager._Instance.buttonSound ();
 		} else {

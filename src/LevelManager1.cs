@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public class LevelManager1 : MonoBehaviour {
-	int temVal;
+	int selectedLevel;
 	int unLockCount;
 	public GameObject loading;
 	public GameObject[]  level,lockImg,replaceImage;
@@ -41,10 +41,10 @@ public class LevelManager1 : MonoBehaviour {
 			replaceImage [i].SetActive (false);
 		}
 		if (val <= unLockCount) {
-			temVal = val;
+			selectedLevel = val;
 			
 			PlayerPrefs.SetInt(Constant._CurrentLevel, val);
-			replaceImage [temVal - 1].SetActive (true);
+			replaceImage [selectedLevel - 1].SetActive (true);
 			_next.GetComponent <Button> ().interactable = true;
 			AudioManager._Instance.buttonSound1 ();
 		} else {

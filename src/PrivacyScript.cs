@@ -11,12 +11,12 @@ public class PrivacyScript : MonoBehaviour {
 	string sceneName = "MainMenu";
 	string str = string.Empty;
 	AsyncOperation async;
-	float perx;
+	float percent;
 	public Image bar;
 	// Use this for initialization
 	void Start () {
 		sceneName = "MainMenu";
-		perx = 0;
+		percent = 0;
 		Time.timeScale = 1;
 		// CountPolicy 0 means not accepted yet; a missing key counts as 0.
 		if(!PlayerPrefs.HasKey("CountPolicy")){
@@ -70,13 +70,13 @@ public class PrivacyScript : MonoBehaviour {
 	void ProgressBarCount(){
 		// Steps by 20: the scene is released at 80 (fourth tick) and the timer stops at 100 (fifth
 		// tick).
-		perx = perx + 20;
-		if( perx == 80){
+		percent = percent + 20;
+		if( percent == 80){
 			ActivateScene();
 		}
-		else if( perx == 100){
+		else if( percent == 100){
 			CancelInvoke("ProgressBarCount");
 		}
-		bar.GetComponent<Image>().fillAmount = perx/100;
+		bar.GetComponent<Image>().fillAmount = percent/100;
 	}
 }

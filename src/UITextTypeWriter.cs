@@ -10,7 +10,7 @@ public class UITextTypeWriter : MonoBehaviour {
 	Text txt;
 	string story;
 	public GameObject OkButton;
-	int number = 0;
+	int typedCount = 0;
 	int levelNo = 1;
 	// Use this for initialization
 	void Start () {
@@ -160,9 +160,9 @@ public class UITextTypeWriter : MonoBehaviour {
 			txt.text += c;
 			yield return new WaitForSeconds(0.1f);
 
-			// number counts typed characters; when it equals the length the OK button is shown.
-			number ++;
-			if(number == story.Length){
+			// typedCount counts typed characters; when it equals the length the OK button is shown.
+			typedCount ++;
+			if(typedCount == story.Length){
 				OkButton.SetActive(true);
 			}
 			if(AudioManager._Instance != null){
